@@ -1,0 +1,285 @@
+namespace TechSpecs
+{
+  partial class Form1
+  {
+    /// <summary>
+    /// Required designer variable.
+    /// </summary>
+    private System.ComponentModel.IContainer components = null;
+
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing && (components != null))
+      {
+        components.Dispose();
+      }
+      base.Dispose(disposing);
+    }
+
+    #region Windows Form Designer generated code
+
+    private void InitializeComponent()
+    {
+      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
+      label1 = new System.Windows.Forms.Label();
+      fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+      setGTR2RootFolderToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+      deleteQuickRaceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+      exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+      helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+      helpToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+      aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+      menuStrip1 = new System.Windows.Forms.MenuStrip();
+      saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
+      folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
+      documentationTextBox = new System.Windows.Forms.ListBox();
+      openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
+      checkedListBox1 = new System.Windows.Forms.CheckedListBox();
+      createRaceButton = new System.Windows.Forms.Button();
+      deleteQuickRaceLabel = new System.Windows.Forms.Label();
+      deleteQuickRacePanel = new System.Windows.Forms.Panel();
+      abortButton = new System.Windows.Forms.Button();
+      checkedListBox2 = new System.Windows.Forms.CheckedListBox();
+      deleteQuickRaceButton = new System.Windows.Forms.Button();
+      menuStrip1.SuspendLayout();
+      deleteQuickRacePanel.SuspendLayout();
+      this.SuspendLayout();
+      //
+      // label1
+      //
+      label1.AutoSize = true;
+      label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      label1.Location = new System.Drawing.Point(13, 24);
+      label1.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+      label1.Name = "label1";
+      label1.Size = new System.Drawing.Size(0, 16);
+      label1.TabIndex = 2;
+      label1.Visible = false;
+      //
+      // fileToolStripMenuItem
+      //
+      fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+      setGTR2RootFolderToolStripMenuItem, deleteQuickRaceToolStripMenuItem, exitToolStripMenuItem });
+      fileToolStripMenuItem.Name = "fileToolStripMenuItem";
+      fileToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
+      fileToolStripMenuItem.Text = "File";
+      //
+      // setGTR2RootFolderToolStripMenuItem
+      //
+      setGTR2RootFolderToolStripMenuItem.Name = "setGTR2RootFolderToolStripMenuItem";
+      setGTR2RootFolderToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
+      setGTR2RootFolderToolStripMenuItem.Text = "Set Root Folder";
+      setGTR2RootFolderToolStripMenuItem.Click += new System.EventHandler(this.setGTR2RootFolderToolStripMenuItem_Click);
+      //
+      // deleteQuickRaceToolStripMenuItem
+      //
+      deleteQuickRaceToolStripMenuItem.Enabled = false;
+      deleteQuickRaceToolStripMenuItem.Name = "deleteQuickRaceToolStripMenuItem";
+      deleteQuickRaceToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
+      deleteQuickRaceToolStripMenuItem.Text = "Delete Quick Race";
+      deleteQuickRaceToolStripMenuItem.Click += new System.EventHandler(this.deleteQuickRaceToolStripMenuItem_Click);
+      //
+      // exitToolStripMenuItem
+      //
+      exitToolStripMenuItem.Name = "exitToolStripMenuItem";
+      exitToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
+      exitToolStripMenuItem.Text = "Exit";
+      exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
+      //
+      // helpToolStripMenuItem
+      //
+      helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+      helpToolStripMenuItem1, aboutToolStripMenuItem });
+      helpToolStripMenuItem.Name = "helpToolStripMenuItem";
+      helpToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
+      helpToolStripMenuItem.Text = "Help";
+      //
+      // helpToolStripMenuItem1
+      //
+      helpToolStripMenuItem1.Name = "helpToolStripMenuItem1";
+      helpToolStripMenuItem1.Size = new System.Drawing.Size(206, 22);
+      helpToolStripMenuItem1.Text = "Program Documentation";
+      helpToolStripMenuItem1.Click += new System.EventHandler(this.helpToolStripMenuItem1_Click);
+      //
+      // aboutToolStripMenuItem
+      //
+      aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
+      aboutToolStripMenuItem.Size = new System.Drawing.Size(206, 22);
+      aboutToolStripMenuItem.Text = "About";
+      aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
+      //
+      // menuStrip1
+      //
+      menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+      fileToolStripMenuItem, helpToolStripMenuItem });
+      menuStrip1.Location = new System.Drawing.Point(0, 0);
+      menuStrip1.Name = "menuStrip1";
+      menuStrip1.Size = new System.Drawing.Size(949, 24);
+      menuStrip1.TabIndex = 13;
+      menuStrip1.Text = "menuStrip1";
+      //
+      // saveFileDialog1
+      //
+      saveFileDialog1.DefaultExt = "drv";
+      saveFileDialog1.Title = "Save Current Settings";
+      //
+      // folderBrowserDialog1
+      //
+      folderBrowserDialog1.Description = "Select  Root Folder";
+      folderBrowserDialog1.RootFolder = System.Environment.SpecialFolder.MyComputer;
+      folderBrowserDialog1.ShowNewFolderButton = false;
+      //
+      // documentationTextBox
+      //
+      documentationTextBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      documentationTextBox.FormattingEnabled = true;
+      documentationTextBox.ItemHeight = 18;
+      documentationTextBox.Location = new System.Drawing.Point(92, 43);
+      documentationTextBox.Name = "documentationTextBox";
+      documentationTextBox.SelectionMode = System.Windows.Forms.SelectionMode.None;
+      documentationTextBox.Size = new System.Drawing.Size(762, 490);
+      documentationTextBox.TabIndex = 21;
+      //
+      // openFileDialog1
+      //
+      openFileDialog1.FileName = "openFileDialog1";
+      //
+      // checkedListBox1
+      //
+      checkedListBox1.CheckOnClick = true;
+      checkedListBox1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      checkedListBox1.FormattingEnabled = true;
+      checkedListBox1.HorizontalScrollbar = true;
+      checkedListBox1.Location = new System.Drawing.Point(14, 43);
+      checkedListBox1.Name = "checkedListBox1";
+      checkedListBox1.Size = new System.Drawing.Size(925, 446);
+      checkedListBox1.TabIndex = 66;
+      checkedListBox1.ThreeDCheckBoxes = true;
+      checkedListBox1.Visible = false;
+      checkedListBox1.SelectedIndexChanged += new System.EventHandler(this.checkedListBox1_SelectedIndexChanged);
+      //
+      // createRaceButton
+      //
+      createRaceButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      createRaceButton.Location = new System.Drawing.Point(393, 512);
+      createRaceButton.Name = "createRaceButton";
+      createRaceButton.Size = new System.Drawing.Size(135, 32);
+      createRaceButton.TabIndex = 67;
+      createRaceButton.Text = "Create Race";
+      createRaceButton.UseVisualStyleBackColor = true;
+      createRaceButton.Visible = false;
+      createRaceButton.Click += new System.EventHandler(this.createRaceButton_Click);
+      //
+      // deleteQuickRaceLabel
+      //
+      deleteQuickRaceLabel.AutoSize = true;
+      deleteQuickRaceLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      deleteQuickRaceLabel.Location = new System.Drawing.Point(54, 13);
+      deleteQuickRaceLabel.Name = "deleteQuickRaceLabel";
+      deleteQuickRaceLabel.Size = new System.Drawing.Size(221, 16);
+      deleteQuickRaceLabel.TabIndex = 69;
+      deleteQuickRaceLabel.Text = "Select Quick Race(s) to Delete";
+      deleteQuickRaceLabel.Visible = false;
+      //
+      // deleteQuickRacePanel
+      //
+      deleteQuickRacePanel.BackColor = System.Drawing.SystemColors.ActiveBorder;
+      deleteQuickRacePanel.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+      deleteQuickRacePanel.Controls.Add(this.abortButton);
+      deleteQuickRacePanel.Controls.Add(this.checkedListBox2);
+      deleteQuickRacePanel.Controls.Add(this.deleteQuickRaceButton);
+      deleteQuickRacePanel.Controls.Add(this.deleteQuickRaceLabel);
+      deleteQuickRacePanel.Location = new System.Drawing.Point(269, 84);
+      deleteQuickRacePanel.Name = "deleteQuickRacePanel";
+      deleteQuickRacePanel.Size = new System.Drawing.Size(326, 231);
+      deleteQuickRacePanel.TabIndex = 71;
+      deleteQuickRacePanel.Visible = false;
+      //
+      // abortButton
+      //
+      abortButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      abortButton.Location = new System.Drawing.Point(183, 180);
+      abortButton.Name = "abortButton";
+      abortButton.Size = new System.Drawing.Size(105, 31);
+      abortButton.TabIndex = 73;
+      abortButton.Text = "Abort";
+      abortButton.UseVisualStyleBackColor = true;
+      abortButton.Click += new System.EventHandler(this.abortButton_Click);
+      //
+      // checkedListBox2
+      //
+      checkedListBox2.CheckOnClick = true;
+      checkedListBox2.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      checkedListBox2.FormattingEnabled = true;
+      checkedListBox2.Location = new System.Drawing.Point(72, 41);
+      checkedListBox2.Name = "checkedListBox2";
+      checkedListBox2.Size = new System.Drawing.Size(181, 123);
+      checkedListBox2.TabIndex = 72;
+      checkedListBox2.ThreeDCheckBoxes = true;
+      checkedListBox2.Visible = false;
+      checkedListBox2.SelectedIndexChanged += new System.EventHandler(this.checkedListBox2_SelectedIndexChanged);
+      //
+      // deleteQuickRaceButton
+      //
+      deleteQuickRaceButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      deleteQuickRaceButton.Location = new System.Drawing.Point(32, 180);
+      deleteQuickRaceButton.Name = "deleteQuickRaceButton";
+      deleteQuickRaceButton.Size = new System.Drawing.Size(129, 31);
+      deleteQuickRaceButton.TabIndex = 70;
+      deleteQuickRaceButton.Text = "Delete Race(s)";
+      deleteQuickRaceButton.UseVisualStyleBackColor = true;
+      deleteQuickRaceButton.Visible = false;
+      deleteQuickRaceButton.Click += new System.EventHandler(this.deleteQuickRaceButton_Click);
+      //
+      // Form1
+      //
+      this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+      this.ClientSize = new System.Drawing.Size(949, 558);
+      this.Controls.Add(deleteQuickRacePanel);
+      this.Controls.Add(createRaceButton);
+      this.Controls.Add(this.label1);
+      this.Controls.Add(menuStrip1);
+      this.Controls.Add(checkedListBox1);
+      this.Controls.Add(documentationTextBox);
+      this.Font = new System.Drawing.Font("Microsoft Sans Serif", 20.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
+      this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+      this.MainMenuStrip = menuStrip1;
+      this.Margin = new System.Windows.Forms.Padding(4);
+      this.MaximizeBox = false;
+      this.Name = "Form1";
+      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+      this.Text = "Tom\'s Quick Race";
+      this.Load += new System.EventHandler(this.Form1_Load);
+      menuStrip1.ResumeLayout(false);
+      menuStrip1.PerformLayout();
+      deleteQuickRacePanel.ResumeLayout(false);
+      deleteQuickRacePanel.PerformLayout();
+      this.ResumeLayout(false);
+      this.PerformLayout();
+    }
+
+    #endregion
+
+    public System.Windows.Forms.Label label1;
+    private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem setGTR2RootFolderToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem1;
+    private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
+    private System.Windows.Forms.MenuStrip menuStrip1;
+    private System.Windows.Forms.SaveFileDialog saveFileDialog1;
+    private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
+    private System.Windows.Forms.ListBox documentationTextBox;
+    private System.Windows.Forms.OpenFileDialog openFileDialog1;
+    private System.Windows.Forms.CheckedListBox checkedListBox1;
+    private System.Windows.Forms.Button createRaceButton;
+    private System.Windows.Forms.ToolStripMenuItem deleteQuickRaceToolStripMenuItem;
+    private System.Windows.Forms.Label deleteQuickRaceLabel;
+    private System.Windows.Forms.Panel deleteQuickRacePanel;
+    private System.Windows.Forms.Button deleteQuickRaceButton;
+    private System.Windows.Forms.CheckedListBox checkedListBox2;
+    private System.Windows.Forms.Button abortButton;
+  }
+}
