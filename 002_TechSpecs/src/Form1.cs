@@ -659,8 +659,8 @@ namespace TechSpecs
 
     /// <summary>
     /// Picks one more than the highest number among existing classes, so races are TQR-0, TQR-1,
-    /// and so on. Example: TQR-2 and TQR-7 give TQR-8. x serves both as the dash index and as the
-    /// running maximum, so with no classes the name is TQR-0.
+    /// and so on. Example: TQR-2 and TQR-7 give TQR-8. x is the running maximum plus one, so with
+    /// no classes the name is TQR-0.
     /// </summary>
     private void createFunkyName()
     {
@@ -679,8 +679,7 @@ namespace TechSpecs
         // Names that fail to convert are skipped and do not stop the search.
         carClassesTemp = carClasses[j].ToString();
 
-        x = carClassesTemp.IndexOf("-");
-        carClassesTemp = carClassesTemp.Substring(x + 1);
+        carClassesTemp = carClassesTemp.Substring(carClassesTemp.IndexOf("-") + 1);
         carClassesTemp = carClassesTemp.Trim(charsToTrim);
         carClassesTemp = carClassesTemp.Trim();
 
@@ -744,13 +743,12 @@ namespace TechSpecs
 
         label1.Text = i.ToString() + "  Car Files Scanned";
         this.Refresh();
-        // errorConverting is reset per file, not per entry. After one bad TQR name, later new TQR
-        // names in the same file are skipped too.
-        errorConverting = false;
         data = (string)carValues[i].carClasses;
 
         while (data.Length > 0)
         {
+          // Reset per entry, so one bad TQR name does not hide the later ones.
+          errorConverting = false;
           x = data.IndexOf(",");
           if (x >= 0)
           {
@@ -1043,7 +1041,8 @@ namespace TechSpecs
 
     /// <summary>
     /// Warns when the runtime is older than 2.0.50727 but always returns true, so startup
-    /// continues. minor &lt; 0 can never hold for a version number.
+    /// continues. minor &lt; 0 can never hold for a version number. The build number counts only
+    /// for 2.0, since a later runtime such as 4.0.30319 has a lower one.
     /// </summary>
     private bool checkSystemInfo()
     {
@@ -1064,7 +1063,7 @@ namespace TechSpecs
 
         errorFound = true;
       }
-      else if (build < 50727)
+      else if (major == 2 && minor == 0 && build < 50727)
       {
         errorFound = true;
       }
