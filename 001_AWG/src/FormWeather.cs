@@ -267,9 +267,8 @@ namespace AWG
             for (int i = values.Length/2; i < values.Length; i++) {
                 difference += values[i];
             }
-            // Divides by half of conditions.Length as a float; with an odd count more samples are
-            // summed than divided by, so the mean can exceed the largest sample.
-            difference /= (conditions.Length/2f);
+            // Divides by the number of samples summed, which is one more than half for an odd count.
+            difference /= (conditions.Length - conditions.Length/2);
            
             string key;
             if (difference < 0.2) {
@@ -380,11 +379,11 @@ namespace AWG
 
                 // Calculate value and check bounds
                 double value = graph.Values[offsetIndex] + valueShift;
-                // Results are clamped to the range 0 to 100.
+                // Results are clamped to the range 0 to 1, like every graph value.
                 if (value < 0)
                     values[i] = 0;
-                else if (value > 100)
-                    values[i] = 100;
+                else if (value > 1)
+                    values[i] = 1;
                 else
                     values[i] = value;
             }
