@@ -14,9 +14,11 @@ using Xunit;
 /// </summary>
 static class Dialogs
 {
+    private static readonly string[] acceptButtons = { "OK", "&OK", "Yes", "Save" };
+
     /// <summary>
-    /// Returns the captions of the dialogs answered. Each dialog is handed to answer first, and
-    /// closed with OK unless answer set another result.
+    /// Returns the captions of the dialogs answered. Each dialog is handed to answer first; unless
+    /// answer set a result, its OK, Yes or Save button is clicked, or else it is closed with OK.
     /// </summary>
     public static List<string> Answer(Action action, Action<Form> answer = null)
     {
@@ -28,7 +30,13 @@ static class Dialogs
                 captions.Add(form.Text.Trim());
                 if (answer != null)
                     answer(form);
-                if (form.DialogResult == DialogResult.None)
+                Button accept = form.Controls.OfType<Button>().FirstOrDefault(button => acceptButtons.Contains(button.Text));
+                if (form.DialogResult != DialogResult.None)
+                    continue;
+                // Clicked after this tick, so a dialog that the click opens is answered too.
+                if (accept != null)
+                    form.BeginInvoke((Action)accept.PerformClick);
+                else
                     form.DialogResult = DialogResult.OK;
             }
         };

@@ -56,8 +56,12 @@ public class TechSpecsTests : IDisposable
 
     private System.Collections.Generic.List<string> SetRootFolder(string folder)
     {
-        System.Collections.Generic.List<string> captions = Click("setGTR2RootFolderToolStripMenuItem", dialog =>
-            Dialogs.Get<FolderBrowserDialog>(form, "folderBrowserDialog1").SelectedPath = folder);
+        System.Collections.Generic.List<string> captions = Click("setGTR2RootFolderToolStripMenuItem", dialog => {
+            if (dialog.Text == "Browse For Folder") {
+                Dialogs.Get<FolderBrowserDialog>(form, "folderBrowserDialog1").SelectedPath = folder;
+                dialog.DialogResult = DialogResult.OK;
+            }
+        });
         Assert.Equal("Browse For Folder", captions[0]);
         return captions.Skip(1).ToList();
     }
