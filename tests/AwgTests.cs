@@ -143,9 +143,13 @@ public class AwgTests : IDisposable
     [Fact]
     public void SmoothenSharpenAndAddNoiseChangeTheSelectedCurve()
     {
+        form.Size = new Size(1100, 600);
         NewForecast();
         WeatherGraph graph = Graph(0);
         AWG.Graph conditions = Weather.Sessions[0].Weather.Conditions;
+        Application.DoEvents();
+        ToolStrip modificationTools = Dialogs.Get<ToolStrip>(graph, "toolStrip2");
+        Assert.InRange(modificationTools.Bottom, 1, modificationTools.Parent.Height);
 
         conditions[2] = 0.9;
         Item(graph, "toolStripButtonSmoothen").PerformClick();

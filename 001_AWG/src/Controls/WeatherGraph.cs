@@ -113,6 +113,9 @@ namespace AWG.Controls
             this.toolStripContainer1.Size = new Size(808, 496);
             this.toolStripContainer1.TabIndex = 2;
             this.toolStripContainer1.Text = "toolStripContainer1";
+            // Mono puts the two tool strips on separate rows but sizes the panel for one row
+            // when the graph is wide, hiding the second; its fixed rows set the height instead.
+            this.toolStripContainer1.TopToolStripPanel.AutoSize = false;
             this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.toolStrip2);
             this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.toolStrip1);
             // 
