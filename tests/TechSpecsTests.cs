@@ -171,6 +171,14 @@ public class TechSpecsTests : IDisposable
     }
 
     [Fact]
+    public void ExitClosesTheWindow()
+    {
+        Click("exitToolStripMenuItem");
+        Application.DoEvents();
+        Assert.False(form.Visible);
+    }
+
+    [Fact]
     public void AboutShowsTheAboutMessage()
     {
         Assert.Equal(new[] { "About Tom's Quick Race" }, Click("aboutToolStripMenuItem"));
