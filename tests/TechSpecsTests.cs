@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using TechSpecs;
 using Xunit;
 
@@ -93,7 +92,19 @@ public class TechSpecsTests : IDisposable
         Assert.Empty(SetRootFolder(root));
         Assert.Equal(3, Cars.Items.Count);
         Assert.Equal("3  Car Files", form.label1.Text);
-        Assert.Equal(root, Registry.CurrentUser.OpenSubKey("Software\\ElreNor\\GTR2Root").GetValue("GTR2ROOT"));
+
+        // The next start's folder dialog opens at the folder chosen last.
+        using (Form1 again = new Form1()) {
+            again.Show();
+            string shown = null;
+            Dialogs.Answer(Dialogs.Get<ToolStripMenuItem>(again, "setGTR2RootFolderToolStripMenuItem").PerformClick, dialog => {
+                if (dialog.Text == "Browse For Folder") {
+                    shown = Dialogs.Get<FolderBrowserDialog>(again, "folderBrowserDialog1").SelectedPath;
+                    dialog.DialogResult = DialogResult.Cancel;
+                }
+            });
+            Assert.Equal(root, shown);
+        }
     }
 
     [Fact]
