@@ -30,9 +30,9 @@ static class Dialogs
                 captions.Add(form.Text.Trim());
                 if (answer != null)
                     answer(form);
-                Button accept = form.Controls.OfType<Button>().FirstOrDefault(button => acceptButtons.Contains(button.Text));
                 if (form.DialogResult != DialogResult.None)
                     continue;
+                Button accept = form.Controls.OfType<Button>().FirstOrDefault(button => acceptButtons.Contains(button.Text));
                 // Clicked after this tick, so a dialog that the click opens is answered too.
                 if (accept != null)
                     form.BeginInvoke((Action)accept.PerformClick);

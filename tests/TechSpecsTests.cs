@@ -125,7 +125,7 @@ public class TechSpecsTests : IDisposable
         Assert.Equal("TQR-0", CreateRace(0, 2));
         foreach (string extension in new[] { ".jpg", ".gdb", ".txt" })
             Assert.True(File.Exists(Path.Combine(root, "GameData", "SIM_TQR-0" + extension)));
-        Assert.Contains("Car 0", File.ReadAllText(Path.Combine(root, "GameData", "SIM_TQR-0.txt")).ToUpper(), StringComparison.OrdinalIgnoreCase);
+        Assert.Contains("CAR 0", File.ReadAllText(Path.Combine(root, "GameData", "SIM_TQR-0.txt")));
         Assert.Contains("CLASSES=\"TQR-0, GT\"", Car(0));
         Assert.DoesNotContain("TQR", Car(1));
         Assert.Equal(3, Cars.Items.Count);
