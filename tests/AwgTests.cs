@@ -121,7 +121,10 @@ public class AwgTests : IDisposable
         SessionWeather weather = Weather.Sessions[2].Weather;
 
         Item(graph, "toolStripButton1").PerformClick();
+        int paints = 0;
+        picture.Paint += delegate { paints++; };
         Mouse(picture, "OnMouseDown", picture.Width / 2, picture.Height / 4);
+        Assert.Equal(1, paints);
         Mouse(picture, "OnMouseUp", picture.Width / 2, picture.Height / 4);
         Assert.Equal(0.75, weather.AmbientTemp[30], 2);
         Assert.Equal(0, weather.Conditions[30]);
@@ -143,13 +146,20 @@ public class AwgTests : IDisposable
     [Fact]
     public void SmoothenSharpenAndAddNoiseChangeTheSelectedCurve()
     {
-        form.Size = new Size(1100, 600);
+        form.Size = new Size(1000, 560);
         NewForecast();
+        // Both tool strips show in full and apart, on the first tab and on one hidden when made.
+        foreach (int tab in new[] { 1, 0 }) {
+            Tabs.SelectedIndex = tab;
+            Application.DoEvents();
+            ToolStrip modificationTools = Dialogs.Get<ToolStrip>(Graph(tab), "toolStrip2");
+            Rectangle humidity = Item(Graph(tab), "toolStripButton3").Bounds;
+            humidity.Offset(Dialogs.Get<ToolStrip>(Graph(tab), "toolStrip1").Location);
+            Assert.InRange(modificationTools.Bottom, 1, modificationTools.Parent.Height);
+            Assert.False(humidity.IntersectsWith(modificationTools.Bounds));
+        }
         WeatherGraph graph = Graph(0);
         AWG.Graph conditions = Weather.Sessions[0].Weather.Conditions;
-        Application.DoEvents();
-        ToolStrip modificationTools = Dialogs.Get<ToolStrip>(graph, "toolStrip2");
-        Assert.InRange(modificationTools.Bottom, 1, modificationTools.Parent.Height);
 
         conditions[2] = 0.9;
         Item(graph, "toolStripButtonSmoothen").PerformClick();

@@ -123,6 +123,9 @@ namespace AWG.Controls
             // 
             this.toolStrip2.Dock = DockStyle.None;
             this.toolStrip2.GripStyle = ToolStripGripStyle.Hidden;
+            // Its own row on every tab: Mono otherwise puts both strips on one row on a tab that
+            // is hidden when made, and then sets them back over each other.
+            this.toolStrip2.Stretch = true;
             this.toolStrip2.Items.AddRange(new ToolStripItem[] {
                 this.toolStripLabel2,
                 this.toolStripButtonSmoothen,
@@ -313,7 +316,7 @@ namespace AWG.Controls
             relevantGraph[index] = value;
 
             // Repaints at once so the curve follows the drag.
-            Refresh();
+            picture.Refresh();
         }
 
         private void DoPaint(Graphics g)
