@@ -89,9 +89,11 @@ public class TechSpecsTests : IDisposable
     public void SetRootFolderScansAndCountsCarFilesAndRemembersTheFolder()
     {
         MakeGame("GT", "GT", "NGT");
+        // A car file without a CLASSES= line is listed too.
+        File.WriteAllText(Path.Combine(root, "GameData", "Teams", "Team2", "car3.car"), "DESCRIPTION=\"Car 3\"\r\n");
         Assert.Empty(SetRootFolder(root));
-        Assert.Equal(3, Cars.Items.Count);
-        Assert.Equal("3  Car Files", form.label1.Text);
+        Assert.Equal(4, Cars.Items.Count);
+        Assert.Equal("4  Car Files", form.label1.Text);
 
         // The next start's folder dialog opens at the folder chosen last.
         using (Form1 again = new Form1()) {
@@ -120,6 +122,7 @@ public class TechSpecsTests : IDisposable
     public void CreateRaceWritesItsFilesTagsTheTickedCarsAndTakesANewNameEachTime()
     {
         MakeGame("GT", "GT", "NGT");
+        File.AppendAllText(Path.Combine(root, "GameData", "Teams", "Team0", "car0.car"), "// CLASSES=\"OLD\"\r\n");
         SetRootFolder(root);
 
         Assert.Equal("TQR-0", CreateRace(0, 2));
@@ -127,6 +130,7 @@ public class TechSpecsTests : IDisposable
             Assert.True(File.Exists(Path.Combine(root, "GameData", "SIM_TQR-0" + extension)));
         Assert.Contains("CAR 0", File.ReadAllText(Path.Combine(root, "GameData", "SIM_TQR-0.txt")));
         Assert.Contains("CLASSES=\"TQR-0, GT\"", Car(0));
+        Assert.Contains("// CLASSES=\"OLD\"", Car(0));
         Assert.DoesNotContain("TQR", Car(1));
         Assert.Equal(3, Cars.Items.Count);
 
@@ -139,6 +143,7 @@ public class TechSpecsTests : IDisposable
     public void DeleteQuickRaceListsRacesInNumberOrderAndRemovesTheTickedOnes()
     {
         MakeGame("TQR-X, TQR-10, TQR-2, GT", "TQR-10, GT");
+        File.AppendAllText(Path.Combine(root, "GameData", "Teams", "Team1", "car1.car"), "// CLASSES=\"TQR-10, OLD\"\r\n");
         foreach (string race in new[] { "TQR-2", "TQR-10" })
             File.WriteAllText(Path.Combine(root, "GameData", "SIM_" + race + ".gdb"), "");
         SetRootFolder(root);
@@ -151,6 +156,7 @@ public class TechSpecsTests : IDisposable
 
         Assert.Contains("CLASSES=\"TQR-X, TQR-2, GT\"", Car(0));
         Assert.Contains("CLASSES=\"GT\"", Car(1));
+        Assert.Contains("// CLASSES=\"TQR-10, OLD\"", Car(1));
         Assert.False(File.Exists(Path.Combine(root, "GameData", "SIM_TQR-10.gdb")));
         Assert.True(File.Exists(Path.Combine(root, "GameData", "SIM_TQR-2.gdb")));
         Assert.True(Cars.Visible);

@@ -90,6 +90,7 @@ namespace TechSpecs
       else
       {
         MessageBox.Show("  No Car Files Found Under\n\n  " + rootFolder, "Critical Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        documentationTextBox.Items.Clear();
         displayEmbeddedTextFile();
       }
       fileToolStripMenuItem.Enabled = true;
@@ -287,7 +288,8 @@ namespace TechSpecs
           s = s.Trim();
           s3 = s.ToUpper();
 
-          if (s3.Contains("CLASSES="))
+          // A CLASSES= line commented out with "//" is left as it is.
+          if (s3.Contains("CLASSES=") && !s3.Substring(0, s3.IndexOf("CLASSES=")).Contains("//"))
           {
             stt = s;
             x = s3.IndexOf("=");
@@ -430,7 +432,7 @@ namespace TechSpecs
     }  //deleteQuickRace
 
     /// <summary>
-    /// Adds newClass at the front of every CLASSES= line that does not already contain it, working
+    /// Adds newClass at the front of every CLASSES= line that does not already list it, working
     /// through the same .BAK copy-and-rewrite as removeCarClass. Substring(t + 2) drops '=' and the
     /// opening quote, and the new text restores the quote. So CLASSES="GT" becomes CLASSES="TQR-5,
     /// GT".
@@ -465,7 +467,8 @@ namespace TechSpecs
         s = s.Trim(charsToTrim);
         s3 = s.ToUpper();
         classList = s;
-        containsClasses = s3.Contains("CLASSES=");
+        // A CLASSES= line commented out with "//" is left as it is.
+        containsClasses = s3.Contains("CLASSES=") && !s3.Substring(0, s3.IndexOf("CLASSES=")).Contains("//");
         if (containsClasses)
         {
           classList = s;
@@ -474,9 +477,8 @@ namespace TechSpecs
           {
             classList = classList.Substring(t + 2);
           }
-          // This is a substring test. With newClass TQR-1, a line already holding TQR-12 is left
-          // untagged.
-          if (!s.Contains(newClass))
+          // Each entry is compared whole, so TQR-12 on the line does not count as TQR-1.
+          if (Array.IndexOf(classList.Replace("\"", "").Replace(" ", "").Split(','), newClass) < 0)
           {
             s = "CLASSES=\"" + newClass + ", " + classList;
           }
@@ -848,7 +850,9 @@ namespace TechSpecs
         label1.Text = i.ToString() + "  Car Files Processed";
         this.Refresh();
         s = carValues[i].carPath;
-        System.IO.StreamReader myFile = System.IO.File.OpenText(s);
+        // A file without a CLASSES= line has an empty class list.
+        carValues[i].carClasses = "";
+        using (System.IO.StreamReader myFile = System.IO.File.OpenText(s))
         while ((s = myFile.ReadLine()) != null)
         {
           s = s.ToUpper();
@@ -884,8 +888,6 @@ namespace TechSpecs
             carValues[i].carClasses = s1;
           }
         }
-
-        myFile.Close();
       }
     }  //loadCarInfo
 
@@ -1115,6 +1117,7 @@ namespace TechSpecs
         {
             documentationTextBox.Items.Add(line);
         }
+        myStream.Close();
     }  //displayEmbeddedTextFile
   }
 }
