@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -291,9 +292,26 @@ public class AwgTests : IDisposable
         File.Copy(installed, backup);
 
         SynchronizationContext context = SynchronizationContext.Current;
-        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         Environment.SetEnvironmentVariable("CLICKONCE_DEPLOYMENT_FOLDER", folder);
         try {
+            // A check that fails, here on a damaged exe, offers no update. Its completion is run
+            // here, so that an exception in the handler reaches the test.
+            File.Move(Path.Combine(folder, "AWG.exe"), Path.Combine(folder, "AWG.new"));
+            File.WriteAllText(Path.Combine(folder, "AWG.exe"), "damaged");
+            Queued queued = new Queued();
+            SynchronizationContext.SetSynchronizationContext(queued);
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            using (FormWeather failing = new FormWeather()) {
+                Action completion;
+                Assert.True(queued.Posted.TryTake(out completion, 10000));
+                completion();
+                Assert.False(Item(failing, "toolStripButtonUpdate").Available);
+            }
+            File.Delete(Path.Combine(folder, "AWG.exe"));
+            File.Move(Path.Combine(folder, "AWG.new"), Path.Combine(folder, "AWG.exe"));
+
+            WindowsFormsSynchronizationContext.AutoInstall = true;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             using (FormWeather updating = new FormWeather()) {
                 ToolStripItem update = Item(updating, "toolStripButtonUpdate");
                 ToolStripItem restart = Item(updating, "toolStripButtonRestart");
@@ -307,11 +325,22 @@ public class AwgTests : IDisposable
             }
         }
         finally {
+            WindowsFormsSynchronizationContext.AutoInstall = true;
             Environment.SetEnvironmentVariable("CLICKONCE_DEPLOYMENT_FOLDER", null);
             SynchronizationContext.SetSynchronizationContext(context);
             File.Delete(installed);
             File.Copy(backup, installed);
             File.Delete(backup);
+        }
+    }
+
+    private class Queued : SynchronizationContext
+    {
+        public readonly BlockingCollection<Action> Posted = new BlockingCollection<Action>();
+
+        public override void Post(SendOrPostCallback callback, object state)
+        {
+            Posted.Add(() => callback(state));
         }
     }
 

@@ -58,7 +58,8 @@ namespace AWG
 
         void deployment_CheckForUpdateCompleted(object sender, CheckForUpdateCompletedEventArgs e)
         {
-            if (e.UpdateAvailable) {
+            // A failed check, such as one without a network, offers no update.
+            if (e.Error == null && e.UpdateAvailable) {
                 toolStripButtonUpdate.Visible = true;
                 toolStripButtonUpdate.Enabled = true;
 
@@ -94,6 +95,11 @@ namespace AWG
         private void deployment_UpdateCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
             toolStripProgressBar.Visible = false;
+            // A failed or cancelled update offers no restart.
+            if (e.Error != null || e.Cancelled) {
+                MessageBox.Show("Unable to update.", Constants.AssemblyTitleWithVersion, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             toolStripButtonRestart.Visible = true;
         }
 
@@ -236,7 +242,7 @@ namespace AWG
                 XmlSerializer xs = new XmlSerializer(typeof(WeekendWeather));
                 // FileMode.Open throws when the file is gone, which the catch turns into a
                 // message; a failed load leaves the current forecast and tabs as they were.
-                stream = new FileStream(filename, FileMode.Open);
+                stream = new FileStream(filename, FileMode.Open, FileAccess.Read);
                 weekendWeather = (WeekendWeather)xs.Deserialize(stream);
                 GenerateTabs();
             }
@@ -319,9 +325,10 @@ namespace AWG
                 // Transform weather that all its values randomly shifted.
                 // Maximum shifts are defined using dialog values: fs.MaximumAirTemperatureDeviation, fs.MaximumHumidityDeviation, fs.MaximumTimeShift
 
+                string tempFile = null;
                 try {
                     // Create temp file with current weather
-                    string tempFile = Path.GetTempFileName();
+                    tempFile = Path.GetTempFileName();
                     SaveWeather(tempFile);
 
                     // Change the weather. 
@@ -329,13 +336,16 @@ namespace AWG
 
                     // Export as usual
                     ExportWeather();
-
-                    // Restore the weather and clean up
-                    LoadWeather(tempFile);
-                    File.Delete(tempFile);
                 }
                 catch {
                     MessageBox.Show("Unable to export forecast.", Constants.AssemblyTitleWithVersion, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+                finally {
+                    // Restore the weather and clean up, after a failed export too
+                    if (tempFile != null) {
+                        LoadWeather(tempFile);
+                        File.Delete(tempFile);
+                    }
                 }
             }
         }

@@ -12,17 +12,25 @@ namespace System.Deployment.Application
 
     public delegate void DeploymentProgressChangedEventHandler(object sender, DeploymentProgressChangedEventArgs e);
 
-    public class CheckForUpdateCompletedEventArgs : EventArgs
+    /// <summary>
+    /// As with other asynchronous results, reading a result of a failed check throws its Error.
+    /// </summary>
+    public class CheckForUpdateCompletedEventArgs : AsyncCompletedEventArgs
     {
-        internal CheckForUpdateCompletedEventArgs(bool updateAvailable, Version availableVersion, long updateSizeBytes) {
-            UpdateAvailable = updateAvailable;
-            AvailableVersion = availableVersion;
-            UpdateSizeBytes = updateSizeBytes;
+        private readonly bool updateAvailable;
+        private readonly Version availableVersion;
+        private readonly long updateSizeBytes;
+
+        internal CheckForUpdateCompletedEventArgs(Exception error, bool updateAvailable, Version availableVersion, long updateSizeBytes)
+            : base(error, false, null) {
+            this.updateAvailable = updateAvailable;
+            this.availableVersion = availableVersion;
+            this.updateSizeBytes = updateSizeBytes;
         }
 
-        public bool UpdateAvailable { get; private set; }
-        public Version AvailableVersion { get; private set; }
-        public long UpdateSizeBytes { get; private set; }
+        public bool UpdateAvailable { get { RaiseExceptionIfNecessary(); return updateAvailable; } }
+        public Version AvailableVersion { get { RaiseExceptionIfNecessary(); return availableVersion; } }
+        public long UpdateSizeBytes { get { RaiseExceptionIfNecessary(); return updateSizeBytes; } }
     }
 
     public class DeploymentProgressChangedEventArgs : EventArgs
@@ -78,7 +86,7 @@ namespace System.Deployment.Application
 
         /// <summary>
         /// The program's exe is the one that both folders hold; the update is offered when the
-        /// deployment's copy has the higher version. An unreadable folder or exe offers none.
+        /// deployment's copy has the higher version. An unreadable folder or exe fails the check.
         /// </summary>
         private CheckForUpdateCompletedEventArgs CheckForUpdate() {
             try {
@@ -91,13 +99,14 @@ namespace System.Deployment.Application
                         long size = 0;
                         foreach (string deployed in Directory.GetFiles(deploymentFolder))
                             size += new FileInfo(deployed).Length;
-                        return new CheckForUpdateCompletedEventArgs(true, available, size);
+                        return new CheckForUpdateCompletedEventArgs(null, true, available, size);
                     }
                 }
             }
-            catch (Exception) {
+            catch (Exception e) {
+                return new CheckForUpdateCompletedEventArgs(e, false, null, 0);
             }
-            return new CheckForUpdateCompletedEventArgs(false, null, 0);
+            return new CheckForUpdateCompletedEventArgs(null, false, null, 0);
         }
 
         /// <summary>

@@ -276,7 +276,8 @@ namespace AWG.Controls
                 toolStripButton1.Checked = currentWeatherTool == WeatherAspect.AmbientTemp;
                 toolStripButton2.Checked = currentWeatherTool == WeatherAspect.OnPathWetness;
                 toolStripButton3.Checked = currentWeatherTool == WeatherAspect.Conditions;
-                DoPaint(picture.CreateGraphics());
+                using (Graphics graphics = picture.CreateGraphics())
+                    DoPaint(graphics);
             }
         }
 
@@ -324,8 +325,8 @@ namespace AWG.Controls
             // 1. paint bg
             g.SmoothingMode = SmoothingMode.HighQuality;
 
-            LinearGradientBrush backgroundBrush = new LinearGradientBrush(g.ClipBounds, Color.White, Color.WhiteSmoke, LinearGradientMode.ForwardDiagonal);
-            g.FillRectangle(backgroundBrush, g.ClipBounds);
+            using (LinearGradientBrush backgroundBrush = new LinearGradientBrush(g.ClipBounds, Color.White, Color.WhiteSmoke, LinearGradientMode.ForwardDiagonal))
+                g.FillRectangle(backgroundBrush, g.ClipBounds);
 
             // Without a session only the background is drawn.
             if (Weather == null)
@@ -399,6 +400,8 @@ namespace AWG.Controls
                     g.DrawLine(light, 0, y, picture.Width - 1, y);
                 }
             }
+            light.Dispose();
+            dark.Dispose();
         }
 
         /// <summary>
@@ -468,6 +471,8 @@ namespace AWG.Controls
                 // edge.
                 DrawLabel(g, font, brush, label, picture.Width - 2 - size.Width, y);
             }
+            font.Dispose();
+            brush.Dispose();
         }
 
         /// <summary>
@@ -482,6 +487,7 @@ namespace AWG.Controls
             g.DrawString(s, font, whiteBrush, x + 1, y - 1);
             g.DrawString(s, font, whiteBrush, x + 1, y + 2);
             g.DrawString(s, font, brush, x, y);
+            whiteBrush.Dispose();
         }
 
         private void picture_Paint(object sender, PaintEventArgs e)
@@ -504,6 +510,7 @@ namespace AWG.Controls
             Color graphColor = context.Active ? context.Color : Color.FromArgb(50, context.Color);
             Pen pen = new Pen(graphColor, LineWidth);
             g.DrawLines(pen, points);
+            pen.Dispose();
 
             if (context.Active)
             {
@@ -516,6 +523,7 @@ namespace AWG.Controls
                 fillpoints[fillpoints.Length - 1] = new PointF( 0, picHeight - 1 );
                 SolidBrush fillBrush = new SolidBrush(Color.FromArgb(20, context.Color));
                 g.FillPolygon(fillBrush, fillpoints);
+                fillBrush.Dispose();
             }
 
             for (int i = 0; i < context.Graph.Length; i++)
@@ -548,6 +556,8 @@ namespace AWG.Controls
 
                 // Centres the marker image on the data point.
                 g.DrawImageUnscaled(marker, (int) x - marker.Width / 2, (int) y - marker.Height / 2);
+                // Each Resources property returns a new image.
+                marker.Dispose();
             }
         }
 
