@@ -288,8 +288,7 @@ namespace TechSpecs
           s = s.Trim();
           s3 = s.ToUpper();
 
-          // A CLASSES= line commented out with "//" is left as it is.
-          if (s3.Contains("CLASSES=") && !s3.Substring(0, s3.IndexOf("CLASSES=")).Contains("//"))
+          if (isClassesLine(s3))
           {
             stt = s;
             x = s3.IndexOf("=");
@@ -432,6 +431,15 @@ namespace TechSpecs
     }  //deleteQuickRace
 
     /// <summary>
+    /// True for an upper-cased line that sets CLASSES=. A line commented out with "//" before the
+    /// key is not one, so the rewrites leave it as it is.
+    /// </summary>
+    private static bool isClassesLine(string s3)
+    {
+      return s3.Contains("CLASSES=") && !s3.Substring(0, s3.IndexOf("CLASSES=")).Contains("//");
+    }  //isClassesLine
+
+    /// <summary>
     /// Adds newClass at the front of every CLASSES= line that does not already list it, working
     /// through the same .BAK copy-and-rewrite as removeCarClass. Substring(t + 2) drops '=' and the
     /// opening quote, and the new text restores the quote. So CLASSES="GT" becomes CLASSES="TQR-5,
@@ -467,8 +475,7 @@ namespace TechSpecs
         s = s.Trim(charsToTrim);
         s3 = s.ToUpper();
         classList = s;
-        // A CLASSES= line commented out with "//" is left as it is.
-        containsClasses = s3.Contains("CLASSES=") && !s3.Substring(0, s3.IndexOf("CLASSES=")).Contains("//");
+        containsClasses = isClassesLine(s3);
         if (containsClasses)
         {
           classList = s;
