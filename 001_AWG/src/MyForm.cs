@@ -81,12 +81,12 @@ namespace AWG
         }
 
         private System.Drawing.Point ReadWindowLocation() {
-            string savedSize = Microsoft.Win32.Registry.GetValue(RegistryKey, this.Name + " Location", "") as string;
-            if (savedSize == null)
+            string savedLocation = Microsoft.Win32.Registry.GetValue(RegistryKey, this.Name + " Location", "") as string;
+            if (savedLocation == null)
                 return System.Drawing.Point.Empty;
 
             Regex re = new Regex(regexPattern);
-            Match m = re.Match(savedSize);
+            Match m = re.Match(savedLocation);
             if (m.Success) {
                 int x = int.Parse(m.Result("${x}"));
                 int y = int.Parse(m.Result("${y}"));
@@ -103,8 +103,8 @@ namespace AWG
         }
 
         private void SaveWindowLocation() {
-            string size = string.Format("({0};{1})", this.Location.X, this.Location.Y);
-            Microsoft.Win32.Registry.SetValue(RegistryKey, this.Name + " Location", size, Microsoft.Win32.RegistryValueKind.String);
+            string location = string.Format("({0};{1})", this.Location.X, this.Location.Y);
+            Microsoft.Win32.Registry.SetValue(RegistryKey, this.Name + " Location", location, Microsoft.Win32.RegistryValueKind.String);
         }
 
         protected override void Dispose(bool disposing) {

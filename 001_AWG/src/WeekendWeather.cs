@@ -103,12 +103,12 @@ namespace AWG
         /// Only conditions and ambient temperature are emitted, in that order, each on its own line
         /// at the given indent.
         /// </summary>
-        private string GetAllValues(Session session, int index, int ident) {
-            string identString = new string(' ', ident);
+        private string GetAllValues(Session session, int index, int indent) {
+            string indentString = new string(' ', indent);
             string values = "";
 
-            values += identString + GetValue(session, WeatherAspect.Conditions, index) + "\n";
-            values += identString + GetValue(session, WeatherAspect.AmbientTemp, index) + "\n";
+            values += indentString + GetValue(session, WeatherAspect.Conditions, index) + "\n";
+            values += indentString + GetValue(session, WeatherAspect.AmbientTemp, index) + "\n";
             return values;
         }
 
@@ -116,29 +116,29 @@ namespace AWG
         /// Emits the session header, the values at index 0 as the starting state, then one Minute
         /// block per sample.
         /// </summary>
-        private string GenerateSession(Session session, int ident) {
-            string identString = new string(' ', ident);
-            string sessionWeather = identString+ session.Name + "\n";
-            sessionWeather += identString + "{\n";
+        private string GenerateSession(Session session, int indent) {
+            string indentString = new string(' ', indent);
+            string sessionWeather = indentString+ session.Name + "\n";
+            sessionWeather += indentString + "{\n";
 
-            sessionWeather += GetAllValues(session, 0, ident+4);
+            sessionWeather += GetAllValues(session, 0, indent+4);
             sessionWeather += "\n";
 
             SessionWeather weather = session.Weather;
-            string innerIdentString = new string(' ', ident + 4);
+            string innerIndentString = new string(' ', indent + 4);
             for (int i = 0; i < weather.AmbientTemp.Length; i++) {
                 // Samples are spread evenly from minute 0 to the session duration, e.g. 5 samples
                 // over 60 minutes give 0, 15, 30, 45, 60; a graph with a single sample makes the
                 // divisor zero.
-                sessionWeather += innerIdentString + "Minute=" + ((i * session.Duration) / (weather.AmbientTemp.Length - 1)).ToString("0.00", CultureInfo.InvariantCulture) + "\n";
-                sessionWeather += innerIdentString + "{\n";
+                sessionWeather += innerIndentString + "Minute=" + ((i * session.Duration) / (weather.AmbientTemp.Length - 1)).ToString("0.00", CultureInfo.InvariantCulture) + "\n";
+                sessionWeather += innerIndentString + "{\n";
 
-                sessionWeather += GetAllValues(session, i, ident+8);
+                sessionWeather += GetAllValues(session, i, indent+8);
 
-                sessionWeather += innerIdentString + "}\n";
+                sessionWeather += innerIndentString + "}\n";
             }
 
-            sessionWeather += identString + "}\n\n";
+            sessionWeather += indentString + "}\n\n";
 
             return sessionWeather;
         }

@@ -390,7 +390,7 @@ namespace AWG.Controls
             // Even-numbered lines are dark.
             for (int i = 0; i <= 10; i++)
             {
-                float y = (float)Math.Ceiling((float)(i * (picture.Height - 1) / 10.0f));
+                float y = (float)Math.Ceiling(i * (picture.Height - 1) / 10.0f);
                 if (i % 2 == 0)
                 {
                     g.DrawLine(dark, 0, y, picture.Width - 1, y);
@@ -451,7 +451,7 @@ namespace AWG.Controls
             // axis Y
             for (int i = 0; i <= 10; i++)
             {
-                float y = (float)Math.Ceiling((float)(i * (picture.Height - 1) / 10.0f));
+                float y = (float)Math.Ceiling(i * (picture.Height - 1) / 10.0f);
                 // The top line reads 100 and each line below it 10 less. OnPathWetness has no
                 // unit, so its label stays empty.
                 string label = "";
