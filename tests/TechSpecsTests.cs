@@ -80,7 +80,7 @@ public class TechSpecsTests : IDisposable
     public void StartsWithTitleAndDocumentationAndNoRuntimeWarning()
     {
         Assert.Equal(" Tom's Quick Race 1.1", form.Text);
-        ListBox documentation = Dialogs.Get<ListBox>(form, "documentationTextBox");
+        ListBox documentation = Dialogs.Get<ListBox>(form, "documentationListBox");
         Assert.True(documentation.Visible);
         Assert.Contains(documentation.Items.Cast<string>(), line => line.Contains("GameData\\Teams"));
     }
@@ -115,7 +115,7 @@ public class TechSpecsTests : IDisposable
         Directory.CreateDirectory(root);
         Assert.Equal(new[] { "GTR2 Root Folder Error" }, SetRootFolder(root));
         Assert.False(Cars.Visible);
-        Assert.True(Dialogs.Get<ListBox>(form, "documentationTextBox").Items.Count > 0);
+        Assert.True(Dialogs.Get<ListBox>(form, "documentationListBox").Items.Count > 0);
     }
 
     [Fact]
@@ -183,7 +183,7 @@ public class TechSpecsTests : IDisposable
     {
         Click("helpToolStripMenuItem1");
         helpForm help = Application.OpenForms.OfType<helpForm>().Single();
-        Assert.Equal(Dialogs.Get<ListBox>(form, "documentationTextBox").Items.Cast<string>(), Dialogs.Get<ListBox>(help, "documentationListBox").Items.Cast<string>());
+        Assert.Equal(Dialogs.Get<ListBox>(form, "documentationListBox").Items.Cast<string>(), Dialogs.Get<ListBox>(help, "documentationListBox").Items.Cast<string>());
         help.Close();
     }
 

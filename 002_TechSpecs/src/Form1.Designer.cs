@@ -32,7 +32,7 @@ namespace TechSpecs
       menuStrip1 = new System.Windows.Forms.MenuStrip();
       saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
       folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
-      documentationTextBox = new System.Windows.Forms.ListBox();
+      documentationListBox = new System.Windows.Forms.ListBox();
       openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
       checkedListBox1 = new System.Windows.Forms.CheckedListBox();
       createRaceButton = new System.Windows.Forms.Button();
@@ -129,16 +129,16 @@ namespace TechSpecs
       folderBrowserDialog1.RootFolder = System.Environment.SpecialFolder.MyComputer;
       folderBrowserDialog1.ShowNewFolderButton = false;
       //
-      // documentationTextBox
+      // documentationListBox
       //
-      documentationTextBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-      documentationTextBox.FormattingEnabled = true;
-      documentationTextBox.ItemHeight = 18;
-      documentationTextBox.Location = new System.Drawing.Point(92, 43);
-      documentationTextBox.Name = "documentationTextBox";
-      documentationTextBox.SelectionMode = System.Windows.Forms.SelectionMode.None;
-      documentationTextBox.Size = new System.Drawing.Size(762, 490);
-      documentationTextBox.TabIndex = 21;
+      documentationListBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      documentationListBox.FormattingEnabled = true;
+      documentationListBox.ItemHeight = 18;
+      documentationListBox.Location = new System.Drawing.Point(92, 43);
+      documentationListBox.Name = "documentationListBox";
+      documentationListBox.SelectionMode = System.Windows.Forms.SelectionMode.None;
+      documentationListBox.Size = new System.Drawing.Size(762, 490);
+      documentationListBox.TabIndex = 21;
       //
       // openFileDialog1
       //
@@ -240,7 +240,7 @@ namespace TechSpecs
       this.Controls.Add(this.label1);
       this.Controls.Add(menuStrip1);
       this.Controls.Add(checkedListBox1);
-      this.Controls.Add(documentationTextBox);
+      this.Controls.Add(documentationListBox);
       this.Font = new System.Drawing.Font("Microsoft Sans Serif", 20.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
       this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -271,7 +271,7 @@ namespace TechSpecs
     private System.Windows.Forms.MenuStrip menuStrip1;
     private System.Windows.Forms.SaveFileDialog saveFileDialog1;
     private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
-    private System.Windows.Forms.ListBox documentationTextBox;
+    private System.Windows.Forms.ListBox documentationListBox;
     private System.Windows.Forms.OpenFileDialog openFileDialog1;
     private System.Windows.Forms.CheckedListBox checkedListBox1;
     private System.Windows.Forms.Button createRaceButton;

@@ -55,7 +55,7 @@ namespace TechSpecs
     {
       label1.Visible = false;
       label1.Text = " ";
-      documentationTextBox.Visible = false;     
+      documentationListBox.Visible = false;     
       deleteQuickRaceLabel.Visible = false;
       deleteQuickRacePanel.Visible = false;
       deleteQuickRaceButton.Visible = false;         
@@ -90,7 +90,7 @@ namespace TechSpecs
       else
       {
         MessageBox.Show("  No Car Files Found Under\n\n  " + rootFolder, "Critical Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-        documentationTextBox.Items.Clear();
+        documentationListBox.Items.Clear();
         displayEmbeddedTextFile();
       }
       fileToolStripMenuItem.Enabled = true;
@@ -354,9 +354,9 @@ namespace TechSpecs
       string check = " ";
       string nickName, iconName, descriptionName;
 
-      string xx = checkedListBox2.CheckedIndices.Count.ToString();
+      string numChecked = checkedListBox2.CheckedIndices.Count.ToString();
 
-      DialogResult dialogResult = MessageBox.Show("\n   If you click OK the " + xx +  " selected Quick Race(s) \n   will be deleted\n\n   Click Cancel to cancel operation. ", "    Quick Race Delete", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
+      DialogResult dialogResult = MessageBox.Show("\n   If you click OK the " + numChecked +  " selected Quick Race(s) \n   will be deleted\n\n   Click Cancel to cancel operation. ", "    Quick Race Delete", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
       if (dialogResult == DialogResult.OK)
       {
 
@@ -413,7 +413,7 @@ namespace TechSpecs
       if (numClasses > 0)
       {
         label1.Visible = false;
-        documentationTextBox.Visible = false;
+        documentationListBox.Visible = false;
         checkedListBox1.Visible = false;
         createRaceButton.Visible = false;
         deleteQuickRaceToolStripMenuItem.Enabled = false;
@@ -460,15 +460,15 @@ namespace TechSpecs
       st = carFilePath;
       st = st.Substring(0, st.Length - 4);
       st += ".BAK";
-      writeMyFile = new System.IO.StreamWriter(st);
+      writeMyFileTemp = new System.IO.StreamWriter(st);
       myFile = System.IO.File.OpenText(carFilePath);
       while ((s = myFile.ReadLine()) != null)
       {
-        writeMyFile.WriteLine(s);
+        writeMyFileTemp.WriteLine(s);
       }
       myFile.Close();
-      writeMyFile.Close();
-      writeMyFileTemp = new System.IO.StreamWriter(carFilePath);
+      writeMyFileTemp.Close();
+      writeMyFile = new System.IO.StreamWriter(carFilePath);
       myFileTemp = System.IO.File.OpenText(st);
       while ((s = myFileTemp.ReadLine()) != null)
       {
@@ -490,10 +490,10 @@ namespace TechSpecs
             s = "CLASSES=\"" + newClass + ", " + classList;
           }
         }
-        writeMyFileTemp.WriteLine(s);
+        writeMyFile.WriteLine(s);
       }
       myFileTemp.Close();
-      writeMyFileTemp.Close();
+      writeMyFile.Close();
       if (File.Exists(st))
       {
         File.Delete(st);
@@ -556,9 +556,9 @@ namespace TechSpecs
         }
       }
 
-      string descriptionName = "SIM_" + (funkyName + ".jpg");
-      string iconName = rootFolder + "\\GameData\\" + descriptionName;
-      writeIcon(iconName, funkyName);
+      string iconName = "SIM_" + (funkyName + ".jpg");
+      string iconPath = rootFolder + "\\GameData\\" + iconName;
+      writeIcon(iconPath, funkyName);
 
       string nickName = "SIM_" + (funkyName + ".gdb");
       string nick = rootFolder + "\\GameData\\" + nickName;
@@ -586,13 +586,13 @@ namespace TechSpecs
         writeMyFile.Close();
       }
 
-      string descriptionName2 = "SIM_" + (funkyName + ".txt");
-      string description = rootFolder + "\\GameData\\" + descriptionName2;
+      string descriptionName = "SIM_" + (funkyName + ".txt");
+      string description = rootFolder + "\\GameData\\" + descriptionName;
       using (System.IO.StreamWriter writeMyFile2 = System.IO.File.CreateText(description))
       {
         writeMyFile2.WriteLine(" ");
         writeMyFile2.WriteLine("<LOGO>");
-        writeMyFile2.WriteLine("GameData\\" + descriptionName);
+        writeMyFile2.WriteLine("GameData\\" + iconName);
         writeMyFile2.WriteLine(" ");
         writeMyFile2.WriteLine(" ");
         writeMyFile2.WriteLine(" ");
@@ -961,8 +961,8 @@ namespace TechSpecs
     public bool getFiles(string targetDirectory,  string sString)
     {
       string[] fileEntries;
-      string[] carFile;
-      bool errorCatch;
+      string[] subdirectories;
+      bool success;
 
       try
       {
@@ -976,18 +976,18 @@ namespace TechSpecs
           this.Refresh();
         }
 
-        carFile = Directory.GetDirectories(targetDirectory);
-        foreach (string subdirectory in carFile)
+        subdirectories = Directory.GetDirectories(targetDirectory);
+        foreach (string subdirectory in subdirectories)
         {
           getFiles(subdirectory, sString);
         }
-        errorCatch = true;
+        success = true;
       }
       catch 
       {
-        errorCatch = false; 
+        success = false; 
       }
-      return errorCatch;
+      return success;
     }  //getFiles
 
     private void setGTR2RootFolderToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1040,8 +1040,8 @@ namespace TechSpecs
           checkedListBox1.Visible = false;
           label1.Visible = false;
           createRaceButton.Visible = false;
-          documentationTextBox.Visible = true;
-          documentationTextBox.Items.Clear();
+          documentationListBox.Visible = true;
+          documentationListBox.Items.Clear();
           displayEmbeddedTextFile();
           MessageBox.Show("\\GameData\\Teams \n\n folder not found  \n\n TRY AGAIN  ", "    GTR2 Root Folder Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
@@ -1115,14 +1115,14 @@ namespace TechSpecs
     /// </summary>
     private void displayEmbeddedTextFile()
     {
-      documentationTextBox.Visible = true;
+      documentationListBox.Visible = true;
       System.Reflection.Assembly myAssembly = System.Reflection.Assembly.GetExecutingAssembly();
       System.IO.StreamReader myStream =
           new System.IO.StreamReader(myAssembly.GetManifestResourceStream("TechSpecs.TechSpecs.txt"));
       string line;
         while ((line = myStream.ReadLine()) != null)
         {
-            documentationTextBox.Items.Add(line);
+            documentationListBox.Items.Add(line);
         }
         myStream.Close();
     }  //displayEmbeddedTextFile
