@@ -634,7 +634,6 @@ namespace TechSpecs
       string funkyNameTemp;
       System.IO.Stream myStream = null;
       System.Reflection.Assembly myAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-      string[] LogoText = myAssembly.GetManifestResourceNames();
 
       funkyNameTemp = funkyName.Replace("TQR-", "");
       funkyNameTemp = funkyNameTemp.Trim();
@@ -752,7 +751,7 @@ namespace TechSpecs
 
         label1.Text = i.ToString() + "  Car Files Scanned";
         this.Refresh();
-        data = (string)carValues[i].carClasses;
+        data = carValues[i].carClasses;
 
         while (data.Length > 0)
         {
@@ -1060,7 +1059,6 @@ namespace TechSpecs
       int major = Environment.Version.Major;
       int minor = Environment.Version.Minor;
       int build = Environment.Version.Build;
-      int revision = Environment.Version.Revision;
 
       if (major < 2)
       {
