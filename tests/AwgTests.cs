@@ -121,7 +121,7 @@ public class AwgTests : IDisposable
         Control picture = Dialogs.Get<Control>(graph, "picture");
         SessionWeather weather = Weather.Sessions[2].Weather;
 
-        Item(graph, "toolStripButton1").PerformClick();
+        Item(graph, "toolStripButtonAirTemperature").PerformClick();
         int paints = 0;
         picture.Paint += delegate { paints++; };
         Mouse(picture, "OnMouseDown", picture.Width / 2, picture.Height / 4);
@@ -130,7 +130,7 @@ public class AwgTests : IDisposable
         Assert.Equal(0.75, weather.AmbientTemp[30], 2);
         Assert.Equal(0, weather.Conditions[30]);
 
-        Item(graph, "toolStripButton3").PerformClick();
+        Item(graph, "toolStripButtonHumidity").PerformClick();
         Mouse(picture, "OnMouseDown", 0, -20);
         for (int x = 0; x <= picture.Width; x += 2)
             Mouse(picture, "OnMouseMove", x, -20);
@@ -154,7 +154,7 @@ public class AwgTests : IDisposable
             Tabs.SelectedIndex = tab;
             Application.DoEvents();
             ToolStrip modificationTools = Dialogs.Get<ToolStrip>(Graph(tab), "toolStrip2");
-            Rectangle humidity = Item(Graph(tab), "toolStripButton3").Bounds;
+            Rectangle humidity = Item(Graph(tab), "toolStripButtonHumidity").Bounds;
             humidity.Offset(Dialogs.Get<ToolStrip>(Graph(tab), "toolStrip1").Location);
             Assert.InRange(modificationTools.Bottom, 1, modificationTools.Parent.Height);
             Assert.False(humidity.IntersectsWith(modificationTools.Bounds));

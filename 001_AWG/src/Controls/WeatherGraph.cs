@@ -17,9 +17,9 @@ namespace AWG.Controls
         private IContainer components = null;
         private ToolStrip toolStrip1;
         private ToolStripLabel toolStripLabel1;
-        private ToolStripButton toolStripButton1;
-        private ToolStripButton toolStripButton2;
-        private ToolStripButton toolStripButton3;
+        private ToolStripButton toolStripButtonAirTemperature;
+        private ToolStripButton toolStripButtonTrackWetness;
+        private ToolStripButton toolStripButtonHumidity;
         private Picture picture;
         private ToolStripContainer toolStripContainer1;
         private ToolStrip toolStrip2;
@@ -65,9 +65,9 @@ namespace AWG.Controls
             this.toolStrip2 = new ToolStrip();
             this.toolStripLabel2 = new ToolStripLabel();
             this.picture = new Picture();
-            this.toolStripButton1 = new ToolStripButton();
-            this.toolStripButton2 = new ToolStripButton();
-            this.toolStripButton3 = new ToolStripButton();
+            this.toolStripButtonAirTemperature = new ToolStripButton();
+            this.toolStripButtonTrackWetness = new ToolStripButton();
+            this.toolStripButtonHumidity = new ToolStripButton();
             this.toolStripButtonSmoothen = new ToolStripButton();
             this.toolStripButtonSharpen = new ToolStripButton();
             this.toolStripButtonNoise = new ToolStripButton();
@@ -85,9 +85,9 @@ namespace AWG.Controls
             this.toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
             this.toolStrip1.Items.AddRange(new ToolStripItem[] {
                 this.toolStripLabel1,
-                this.toolStripButton1,
-                this.toolStripButton2,
-                this.toolStripButton3});
+                this.toolStripButtonAirTemperature,
+                this.toolStripButtonTrackWetness,
+                this.toolStripButtonHumidity});
             this.toolStrip1.Location = new Point(3, 0);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Size = new Size(261, 25);
@@ -153,35 +153,35 @@ namespace AWG.Controls
             this.picture.TabIndex = 1;
             this.picture.TabStop = false;
             // 
-            // toolStripButton1
+            // toolStripButtonAirTemperature
             // 
-            this.toolStripButton1.Image = Resources.temperature_red;
-            this.toolStripButton1.ImageScaling = ToolStripItemImageScaling.None;
-            this.toolStripButton1.ImageTransparentColor = Color.Magenta;
-            this.toolStripButton1.Name = "toolStripButton1";
-            this.toolStripButton1.Size = new Size(101, 22);
-            this.toolStripButton1.Text = "Air temperature";
-            this.toolStripButton1.Click += new EventHandler(this.toolStripButton1_Click);
+            this.toolStripButtonAirTemperature.Image = Resources.temperature_red;
+            this.toolStripButtonAirTemperature.ImageScaling = ToolStripItemImageScaling.None;
+            this.toolStripButtonAirTemperature.ImageTransparentColor = Color.Magenta;
+            this.toolStripButtonAirTemperature.Name = "toolStripButtonAirTemperature";
+            this.toolStripButtonAirTemperature.Size = new Size(101, 22);
+            this.toolStripButtonAirTemperature.Text = "Air temperature";
+            this.toolStripButtonAirTemperature.Click += new EventHandler(this.toolStripButtonAirTemperature_Click);
             // 
-            // toolStripButton2
+            // toolStripButtonTrackWetness
             // 
-            this.toolStripButton2.Image = Resources.bullet_pink;
-            this.toolStripButton2.ImageTransparentColor = Color.Magenta;
-            this.toolStripButton2.Name = "toolStripButton2";
-            this.toolStripButton2.Size = new Size(101, 22);
-            this.toolStripButton2.Text = "Track wetness";
-            this.toolStripButton2.Visible = false;
-            this.toolStripButton2.Click += new EventHandler(this.toolStripButton2_Click);
+            this.toolStripButtonTrackWetness.Image = Resources.bullet_pink;
+            this.toolStripButtonTrackWetness.ImageTransparentColor = Color.Magenta;
+            this.toolStripButtonTrackWetness.Name = "toolStripButtonTrackWetness";
+            this.toolStripButtonTrackWetness.Size = new Size(101, 22);
+            this.toolStripButtonTrackWetness.Text = "Track wetness";
+            this.toolStripButtonTrackWetness.Visible = false;
+            this.toolStripButtonTrackWetness.Click += new EventHandler(this.toolStripButtonTrackWetness_Click);
             // 
-            // toolStripButton3
+            // toolStripButtonHumidity
             // 
-            this.toolStripButton3.Image = Resources.weather_rain;
-            this.toolStripButton3.ImageScaling = ToolStripItemImageScaling.None;
-            this.toolStripButton3.ImageTransparentColor = Color.Magenta;
-            this.toolStripButton3.Name = "toolStripButton3";
-            this.toolStripButton3.Size = new Size(77, 22);
-            this.toolStripButton3.Text = "Humidity";
-            this.toolStripButton3.Click += new EventHandler(this.toolStripButton3_Click);
+            this.toolStripButtonHumidity.Image = Resources.weather_rain;
+            this.toolStripButtonHumidity.ImageScaling = ToolStripItemImageScaling.None;
+            this.toolStripButtonHumidity.ImageTransparentColor = Color.Magenta;
+            this.toolStripButtonHumidity.Name = "toolStripButtonHumidity";
+            this.toolStripButtonHumidity.Size = new Size(77, 22);
+            this.toolStripButtonHumidity.Text = "Humidity";
+            this.toolStripButtonHumidity.Click += new EventHandler(this.toolStripButtonHumidity_Click);
             // 
             // toolStripButtonSmoothen
             // 
@@ -273,9 +273,9 @@ namespace AWG.Controls
             {
                 currentWeatherTool = value;
                 // Keeps the button check marks in step with the tool. Only one can be checked.
-                toolStripButton1.Checked = currentWeatherTool == WeatherAspect.AmbientTemp;
-                toolStripButton2.Checked = currentWeatherTool == WeatherAspect.OnPathWetness;
-                toolStripButton3.Checked = currentWeatherTool == WeatherAspect.Conditions;
+                toolStripButtonAirTemperature.Checked = currentWeatherTool == WeatherAspect.AmbientTemp;
+                toolStripButtonTrackWetness.Checked = currentWeatherTool == WeatherAspect.OnPathWetness;
+                toolStripButtonHumidity.Checked = currentWeatherTool == WeatherAspect.Conditions;
                 using (Graphics graphics = picture.CreateGraphics())
                     DoPaint(graphics);
             }
@@ -561,17 +561,17 @@ namespace AWG.Controls
             }
         }
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void toolStripButtonAirTemperature_Click(object sender, EventArgs e)
         {
             CurrentWeatherTool = WeatherAspect.AmbientTemp;
         }
 
-        private void toolStripButton2_Click(object sender, EventArgs e)
+        private void toolStripButtonTrackWetness_Click(object sender, EventArgs e)
         {
             CurrentWeatherTool = WeatherAspect.OnPathWetness;
         }
 
-        private void toolStripButton3_Click(object sender, EventArgs e)
+        private void toolStripButtonHumidity_Click(object sender, EventArgs e)
         {
             CurrentWeatherTool = WeatherAspect.Conditions;
         }
