@@ -39,8 +39,8 @@ public class TechSpecsTests : IDisposable
         return File.ReadAllText(Path.Combine(root, "GameData", "Teams", "Team" + i, "car" + i + ".car"));
     }
 
-    private CheckedListBox Cars { get { return Dialogs.Get<CheckedListBox>(form, "checkedListBox1"); } }
-    private CheckedListBox Races { get { return Dialogs.Get<CheckedListBox>(form, "checkedListBox2"); } }
+    private CheckedListBox Cars { get { return Dialogs.Get<CheckedListBox>(form, "carCheckedListBox"); } }
+    private CheckedListBox Races { get { return Dialogs.Get<CheckedListBox>(form, "deleteQuickRaceCheckedListBox"); } }
 
     private System.Collections.Generic.List<string> Click(string menuItemOrButton, Action<Form> answer = null)
     {
@@ -181,7 +181,7 @@ public class TechSpecsTests : IDisposable
     [Fact]
     public void ProgramDocumentationOpensTheDocumentationWindow()
     {
-        Click("helpToolStripMenuItem1");
+        Click("programDocumentationToolStripMenuItem");
         helpForm help = Application.OpenForms.OfType<helpForm>().Single();
         Assert.Equal(Dialogs.Get<ListBox>(form, "documentationListBox").Items.Cast<string>(), Dialogs.Get<ListBox>(help, "documentationListBox").Items.Cast<string>());
         help.Close();

@@ -27,19 +27,19 @@ namespace TechSpecs
       deleteQuickRaceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-      helpToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+      programDocumentationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       menuStrip1 = new System.Windows.Forms.MenuStrip();
       saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
       folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
       documentationListBox = new System.Windows.Forms.ListBox();
       openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
-      checkedListBox1 = new System.Windows.Forms.CheckedListBox();
+      carCheckedListBox = new System.Windows.Forms.CheckedListBox();
       createRaceButton = new System.Windows.Forms.Button();
       deleteQuickRaceLabel = new System.Windows.Forms.Label();
       deleteQuickRacePanel = new System.Windows.Forms.Panel();
       abortButton = new System.Windows.Forms.Button();
-      checkedListBox2 = new System.Windows.Forms.CheckedListBox();
+      deleteQuickRaceCheckedListBox = new System.Windows.Forms.CheckedListBox();
       deleteQuickRaceButton = new System.Windows.Forms.Button();
       menuStrip1.SuspendLayout();
       deleteQuickRacePanel.SuspendLayout();
@@ -89,17 +89,17 @@ namespace TechSpecs
       // helpToolStripMenuItem
       //
       helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-      helpToolStripMenuItem1, aboutToolStripMenuItem });
+      programDocumentationToolStripMenuItem, aboutToolStripMenuItem });
       helpToolStripMenuItem.Name = "helpToolStripMenuItem";
       helpToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
       helpToolStripMenuItem.Text = "Help";
       //
-      // helpToolStripMenuItem1
+      // programDocumentationToolStripMenuItem
       //
-      helpToolStripMenuItem1.Name = "helpToolStripMenuItem1";
-      helpToolStripMenuItem1.Size = new System.Drawing.Size(206, 22);
-      helpToolStripMenuItem1.Text = "Program Documentation";
-      helpToolStripMenuItem1.Click += new System.EventHandler(this.helpToolStripMenuItem1_Click);
+      programDocumentationToolStripMenuItem.Name = "programDocumentationToolStripMenuItem";
+      programDocumentationToolStripMenuItem.Size = new System.Drawing.Size(206, 22);
+      programDocumentationToolStripMenuItem.Text = "Program Documentation";
+      programDocumentationToolStripMenuItem.Click += new System.EventHandler(this.programDocumentationToolStripMenuItem_Click);
       //
       // aboutToolStripMenuItem
       //
@@ -144,19 +144,19 @@ namespace TechSpecs
       //
       openFileDialog1.FileName = "openFileDialog1";
       //
-      // checkedListBox1
+      // carCheckedListBox
       //
-      checkedListBox1.CheckOnClick = true;
-      checkedListBox1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-      checkedListBox1.FormattingEnabled = true;
-      checkedListBox1.HorizontalScrollbar = true;
-      checkedListBox1.Location = new System.Drawing.Point(14, 43);
-      checkedListBox1.Name = "checkedListBox1";
-      checkedListBox1.Size = new System.Drawing.Size(925, 446);
-      checkedListBox1.TabIndex = 66;
-      checkedListBox1.ThreeDCheckBoxes = true;
-      checkedListBox1.Visible = false;
-      checkedListBox1.SelectedIndexChanged += new System.EventHandler(this.checkedListBox1_SelectedIndexChanged);
+      carCheckedListBox.CheckOnClick = true;
+      carCheckedListBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      carCheckedListBox.FormattingEnabled = true;
+      carCheckedListBox.HorizontalScrollbar = true;
+      carCheckedListBox.Location = new System.Drawing.Point(14, 43);
+      carCheckedListBox.Name = "carCheckedListBox";
+      carCheckedListBox.Size = new System.Drawing.Size(925, 446);
+      carCheckedListBox.TabIndex = 66;
+      carCheckedListBox.ThreeDCheckBoxes = true;
+      carCheckedListBox.Visible = false;
+      carCheckedListBox.SelectedIndexChanged += new System.EventHandler(this.carCheckedListBox_SelectedIndexChanged);
       //
       // createRaceButton
       //
@@ -186,7 +186,7 @@ namespace TechSpecs
       deleteQuickRacePanel.BackColor = System.Drawing.SystemColors.ActiveBorder;
       deleteQuickRacePanel.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
       deleteQuickRacePanel.Controls.Add(this.abortButton);
-      deleteQuickRacePanel.Controls.Add(this.checkedListBox2);
+      deleteQuickRacePanel.Controls.Add(this.deleteQuickRaceCheckedListBox);
       deleteQuickRacePanel.Controls.Add(this.deleteQuickRaceButton);
       deleteQuickRacePanel.Controls.Add(this.deleteQuickRaceLabel);
       deleteQuickRacePanel.Location = new System.Drawing.Point(269, 84);
@@ -206,18 +206,18 @@ namespace TechSpecs
       abortButton.UseVisualStyleBackColor = true;
       abortButton.Click += new System.EventHandler(this.abortButton_Click);
       //
-      // checkedListBox2
+      // deleteQuickRaceCheckedListBox
       //
-      checkedListBox2.CheckOnClick = true;
-      checkedListBox2.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-      checkedListBox2.FormattingEnabled = true;
-      checkedListBox2.Location = new System.Drawing.Point(72, 41);
-      checkedListBox2.Name = "checkedListBox2";
-      checkedListBox2.Size = new System.Drawing.Size(181, 123);
-      checkedListBox2.TabIndex = 72;
-      checkedListBox2.ThreeDCheckBoxes = true;
-      checkedListBox2.Visible = false;
-      checkedListBox2.SelectedIndexChanged += new System.EventHandler(this.checkedListBox2_SelectedIndexChanged);
+      deleteQuickRaceCheckedListBox.CheckOnClick = true;
+      deleteQuickRaceCheckedListBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      deleteQuickRaceCheckedListBox.FormattingEnabled = true;
+      deleteQuickRaceCheckedListBox.Location = new System.Drawing.Point(72, 41);
+      deleteQuickRaceCheckedListBox.Name = "deleteQuickRaceCheckedListBox";
+      deleteQuickRaceCheckedListBox.Size = new System.Drawing.Size(181, 123);
+      deleteQuickRaceCheckedListBox.TabIndex = 72;
+      deleteQuickRaceCheckedListBox.ThreeDCheckBoxes = true;
+      deleteQuickRaceCheckedListBox.Visible = false;
+      deleteQuickRaceCheckedListBox.SelectedIndexChanged += new System.EventHandler(this.deleteQuickRaceCheckedListBox_SelectedIndexChanged);
       //
       // deleteQuickRaceButton
       //
@@ -239,7 +239,7 @@ namespace TechSpecs
       this.Controls.Add(createRaceButton);
       this.Controls.Add(this.label1);
       this.Controls.Add(menuStrip1);
-      this.Controls.Add(checkedListBox1);
+      this.Controls.Add(carCheckedListBox);
       this.Controls.Add(documentationListBox);
       this.Font = new System.Drawing.Font("Microsoft Sans Serif", 20.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
@@ -266,20 +266,20 @@ namespace TechSpecs
     private System.Windows.Forms.ToolStripMenuItem setGTR2RootFolderToolStripMenuItem;
     private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
     private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
-    private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem1;
+    private System.Windows.Forms.ToolStripMenuItem programDocumentationToolStripMenuItem;
     private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
     private System.Windows.Forms.MenuStrip menuStrip1;
     private System.Windows.Forms.SaveFileDialog saveFileDialog1;
     private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
     private System.Windows.Forms.ListBox documentationListBox;
     private System.Windows.Forms.OpenFileDialog openFileDialog1;
-    private System.Windows.Forms.CheckedListBox checkedListBox1;
+    private System.Windows.Forms.CheckedListBox carCheckedListBox;
     private System.Windows.Forms.Button createRaceButton;
     private System.Windows.Forms.ToolStripMenuItem deleteQuickRaceToolStripMenuItem;
     private System.Windows.Forms.Label deleteQuickRaceLabel;
     private System.Windows.Forms.Panel deleteQuickRacePanel;
     private System.Windows.Forms.Button deleteQuickRaceButton;
-    private System.Windows.Forms.CheckedListBox checkedListBox2;
+    private System.Windows.Forms.CheckedListBox deleteQuickRaceCheckedListBox;
     private System.Windows.Forms.Button abortButton;
   }
 }

@@ -60,8 +60,8 @@ namespace TechSpecs
       deleteQuickRacePanel.Visible = false;
       deleteQuickRaceButton.Visible = false;         
       createRaceButton.Visible = false;
-      checkedListBox1.Visible = false;
-      checkedListBox2.Visible = false;
+      carCheckedListBox.Visible = false;
+      deleteQuickRaceCheckedListBox.Visible = false;
       deleteQuickRaceToolStripMenuItem.Enabled = true;   
       numCarFiles = 0;
       System.Array.Clear(carClasses, 0, 20000);
@@ -70,7 +70,7 @@ namespace TechSpecs
       fileToolStripMenuItem.Enabled = false;
       helpToolStripMenuItem.Enabled = false;
       label1.Visible = true;
-      this.checkedListBox1.Items.Clear();
+      this.carCheckedListBox.Items.Clear();
       // DoEvents and Refresh let the hidden controls and wait cursor paint before the long,
       // blocking scan starts on the UI thread.
       Application.DoEvents();
@@ -81,9 +81,9 @@ namespace TechSpecs
       {
         loadCarInfo();
         loadCarClasses();
-        checkedListBox1.Items.Clear();
+        carCheckedListBox.Items.Clear();
         fillCheckedListBox();
-        checkedListBox1.Visible = true;
+        carCheckedListBox.Visible = true;
         label1.Text = numCarFiles.ToString() + "  Car Files";
         this.Refresh();       
       }
@@ -141,9 +141,9 @@ namespace TechSpecs
       return null;
     }  //returnCarDescription
 
-    private void checkedListBox2_SelectedIndexChanged(object sender, EventArgs e)
+    private void deleteQuickRaceCheckedListBox_SelectedIndexChanged(object sender, EventArgs e)
     {
-      if (checkedListBox2.CheckedIndices.Count > 0)
+      if (deleteQuickRaceCheckedListBox.CheckedIndices.Count > 0)
       {
         deleteQuickRaceButton.Visible = true;
       }
@@ -151,7 +151,7 @@ namespace TechSpecs
       {
         deleteQuickRaceButton.Visible = false;
       }
-    }  //checkedListBox2_SelectedIndexChanged
+    }  //deleteQuickRaceCheckedListBox_SelectedIndexChanged
  
     /// <summary>
     /// Bubble sort of carClasses by the number after "TQR-", so TQR-10 comes after TQR-9 instead of
@@ -354,22 +354,22 @@ namespace TechSpecs
       string check = " ";
       string nickName, iconName, descriptionName;
 
-      string numChecked = checkedListBox2.CheckedIndices.Count.ToString();
+      string numChecked = deleteQuickRaceCheckedListBox.CheckedIndices.Count.ToString();
 
       DialogResult dialogResult = MessageBox.Show("\n   If you click OK the " + numChecked +  " selected Quick Race(s) \n   will be deleted\n\n   Click Cancel to cancel operation. ", "    Quick Race Delete", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
       if (dialogResult == DialogResult.OK)
       {
 
-        foreach (int itemChecked in checkedListBox2.CheckedIndices)
+        foreach (int itemChecked in deleteQuickRaceCheckedListBox.CheckedIndices)
         {
 
           // Selecting the item, then Refresh and a 250 ms pause, shows which race is being handled
           // before the file work blocks the UI.
-          checkedListBox2.SelectedIndex = itemChecked;
+          deleteQuickRaceCheckedListBox.SelectedIndex = itemChecked;
           this.Refresh();
           Thread.Sleep(250);
 
-          check = checkedListBox2.Items[itemChecked].ToString();
+          check = deleteQuickRaceCheckedListBox.Items[itemChecked].ToString();
           // Every car file is rewritten through its .BAK copy, not only the ones tagged with this
           // race, since removeCarClass scans each file first.
           for (i = 0; i < numCarFiles; i++)
@@ -414,12 +414,12 @@ namespace TechSpecs
       {
         label1.Visible = false;
         documentationListBox.Visible = false;
-        checkedListBox1.Visible = false;
+        carCheckedListBox.Visible = false;
         createRaceButton.Visible = false;
         deleteQuickRaceToolStripMenuItem.Enabled = false;
         deleteQuickRaceButton.Visible = false;
         displaySortedCarClasses();
-        checkedListBox2.Visible = true;
+        deleteQuickRaceCheckedListBox.Visible = true;
         deleteQuickRaceLabel.Visible = true;
         deleteQuickRacePanel.Visible = true;
         abortButton.Visible = true;
@@ -519,9 +519,9 @@ namespace TechSpecs
       numDescriptions = 0;
       string sTemp;
       string descriptionTemp;
-      foreach (int itemChecked in checkedListBox1.CheckedIndices)
+      foreach (int itemChecked in carCheckedListBox.CheckedIndices)
       {
-        descriptionTemp = returnCarDescription(checkedListBox1.Items[itemChecked].ToString());
+        descriptionTemp = returnCarDescription(carCheckedListBox.Items[itemChecked].ToString());
         found = false;
         // Collects the distinct car descriptions for the .txt file. A file without a description
         // yields null, and null is kept at most once, because the empty slots are null as well.
@@ -614,9 +614,9 @@ namespace TechSpecs
         writeMyFile2.Close();
       }
 
-      foreach (int itemChecked in checkedListBox1.CheckedIndices)
+      foreach (int itemChecked in carCheckedListBox.CheckedIndices)
       {
-        updateCarClasses(checkedListBox1.Items[itemChecked].ToString(), funkyName);
+        updateCarClasses(carCheckedListBox.Items[itemChecked].ToString(), funkyName);
       }
       MessageBox.Show("    The Name for your race is\n\n                 " + funkyName, "      Congratulations");
       initProgram();
@@ -718,11 +718,11 @@ namespace TechSpecs
     private void displaySortedCarClasses()
     {
       sortCarClasses();
-      checkedListBox2.Items.Clear();
-      checkedListBox2.Visible = true;
+      deleteQuickRaceCheckedListBox.Items.Clear();
+      deleteQuickRaceCheckedListBox.Visible = true;
       for (int i = 0; i < numClasses; i++)
       {
-        checkedListBox2.Items.Add(carClasses[i].ToString());
+        deleteQuickRaceCheckedListBox.Items.Add(carClasses[i].ToString());
       }
     }  //displaySortedCarClasses
 
@@ -901,13 +901,13 @@ namespace TechSpecs
     {
       for (int i = 0; i < numCarFiles; i++)
       {
-        checkedListBox1.Items.Add(carValues[i].carPath);
+        carCheckedListBox.Items.Add(carValues[i].carPath);
       }
     }  //fillCheckedListBox
  
-    private void checkedListBox1_SelectedIndexChanged(object sender, EventArgs e)
+    private void carCheckedListBox_SelectedIndexChanged(object sender, EventArgs e)
     {
-      if (checkedListBox1.CheckedIndices.Count > 0)
+      if (carCheckedListBox.CheckedIndices.Count > 0)
       {
         createRaceButton.Visible = true;
       }
@@ -917,20 +917,20 @@ namespace TechSpecs
       }
  
       // Count 1 gets the singular "Car Selected"; zero and more than one get "Cars Selected".
-      if (checkedListBox1.CheckedIndices.Count == 0)
+      if (carCheckedListBox.CheckedIndices.Count == 0)
       {
-        label1.Text = checkedListBox1.CheckedIndices.Count.ToString() + "  Cars Selected";
+        label1.Text = carCheckedListBox.CheckedIndices.Count.ToString() + "  Cars Selected";
       }
-      else if (checkedListBox1.CheckedIndices.Count > 1)
+      else if (carCheckedListBox.CheckedIndices.Count > 1)
       {
-        label1.Text = checkedListBox1.CheckedIndices.Count.ToString() + "  Cars Selected";
+        label1.Text = carCheckedListBox.CheckedIndices.Count.ToString() + "  Cars Selected";
       }
       else
       {
-        label1.Text = checkedListBox1.CheckedIndices.Count.ToString() + "  Car Selected";
+        label1.Text = carCheckedListBox.CheckedIndices.Count.ToString() + "  Car Selected";
       }
 
-    }  //checkedListBox1_SelectedIndexChanged
+    }  //carCheckedListBox_SelectedIndexChanged
 
     private void deleteQuickRaceButton_Click(object sender, EventArgs e)
     {
@@ -1036,7 +1036,7 @@ namespace TechSpecs
         }
         else
         {
-          checkedListBox1.Visible = false;
+          carCheckedListBox.Visible = false;
           label1.Visible = false;
           createRaceButton.Visible = false;
           documentationListBox.Visible = true;
@@ -1082,13 +1082,13 @@ namespace TechSpecs
       return true;
     }  //checkSystemInfo
 
-    private void helpToolStripMenuItem1_Click(object sender, EventArgs e)
+    private void programDocumentationToolStripMenuItem_Click(object sender, EventArgs e)
     {
       helpForm f2 = new helpForm();
 
       f2.Show();
       f2.BringToFront();
-    }  //helpToolStripMenuItem1_Click
+    }  //programDocumentationToolStripMenuItem_Click
 
     private void exitToolStripMenuItem_Click(object sender, EventArgs e)
     {
